@@ -1,0 +1,9 @@
+using System;
+
+namespace LazyTest.Db
+{
+    public class Admin
+    {
+        public Guid UID { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace LazyTest.Db
+{
+    public enum QstnTypes
+    {
+        Combination,
+        Completion,
+        Judgement,
+        MultipleChoice,
+        ShortAnswer,
+        SingleChoice
+    }
+}
