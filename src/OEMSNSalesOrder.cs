@@ -106,7 +106,7 @@ namespace LazyTest.Db
 
                 var result = new List<LazyTestSN>();
 
-                var stairwayEntities = new StairwayEntities();
+                using var stairwayEntities = new StairwayEntities();
 
                 foreach (var snString in snStringArr)
                 {
