@@ -110,9 +110,7 @@ namespace LazyTest.Db
 
                 foreach (var snString in snStringArr)
                 {
-                    var tmp = (from p in stairwayEntities.LazyTestSN where p.SN == snString select p).FirstOrDefault();
-
-                    result.Add(tmp);
+                    result.Add((from p in stairwayEntities.LazyTestSN where p.SN == snString select p).FirstOrDefault());
                 }
 
                 return result;
