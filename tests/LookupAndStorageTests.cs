@@ -5,9 +5,9 @@ using Xunit;
 
 namespace LazyTest.Db.Tests
 {
-    public class JobTests
+    public class LookupAndStorageTests
     {
-        static JobTests()
+        static LookupAndStorageTests()
         {
             var context = new StairwayEntities();
             context.Database.EnsureDeleted();
